@@ -1,0 +1,40 @@
+# Sourced by start.sh and test.sh: installs what is missing, builds, and starts the stand-ins
+# for this shell and its children only; everything started stops when the shell exits.
+set -eu
+ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+PORT=8765
+
+need=()
+for p in mono-complete xvfb libgdiplus openssl ca-certificates-mono; do
+  dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
+done
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+
+dotnet build "$ROOT/jdk.sln" -nologo -v q
+
+STATE=$(mktemp -d)
+PIDS=()
+cleanup() {
+  for pid in "${PIDS[@]}"; do kill "$pid" 2>/dev/null || true; done
+  rm -rf "$STATE"
+}
+trap cleanup EXIT
+
+if [ -z "${DISPLAY:-}" ]; then
+  Xvfb :57 -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+  PIDS+=($!)
+  export DISPLAY=:57
+fi
+
+python3 "$ROOT/stubs/server/server.py" "$PORT" "$STATE" > "$STATE/server.log" 2>&1 &
+PIDS+=($!)
+for _ in $(seq 100); do grep -q ready "$STATE/server.log" 2>/dev/null && break; sleep 0.1; done
+grep -q ready "$STATE/server.log" || { cat "$STATE/server.log"; exit 1; }
+
+# Mono trusts the stand-in's CA for this run only, in a user store of its own.
+export XDG_CONFIG_HOME="$STATE/config"
+cert-sync --quiet --user "$STATE/ca.pem" >/dev/null
+export http_proxy="http://localhost:$PORT"
+export PATH="$ROOT/stubs/bin:$PATH"
