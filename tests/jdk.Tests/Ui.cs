@@ -14,11 +14,32 @@ namespace jdk.Tests
     /// <summary>Drives the program's forms as a user would: clicks, typing, and answers to the dialogs they open.</summary>
     static class Ui
     {
-        /// <summary>Runs a test on a UI thread of its own, as Program.Main does.</summary>
+        /// <summary>The one UI thread of the test run, with its message loop, as Program.Main has.</summary>
+        private static readonly Control ui = StartUiThread();
+
+        private static Control StartUiThread()
+        {
+            Control control = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
+            {
+                control = new Control();
+                control.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return control;
+        }
+
+        /// <summary>Runs a test on the UI thread with a new main window.</summary>
         public static void Run(Action<Form1, Dialogs> test)
         {
             Exception failure = null;
-            Thread thread = new Thread(() =>
+            ui.Invoke(new MethodInvoker(() =>
             {
                 Form1 form = new Form1();
                 try
@@ -34,17 +55,26 @@ namespace jdk.Tests
                     failure = e;
                 }
                 form.Hide();
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            }));
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
         }
 
+        /// <summary>A field of the object, declared by its class or a base class.</summary>
         public static T Get<T>(object form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            for (Type type = form.GetType(); ; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field != null)
+                    return (T)field.GetValue(form);
+            }
+        }
+
+        /// <summary>Brings that page of the main window's tabs to the front.</summary>
+        public static void Tab(Form1 form, string page)
+        {
+            Get<TabControl>(form, "skinTabControl1").SelectedTab = Get<TabPage>(form, page);
         }
 
         public static void Click(object form, string button)
@@ -97,7 +127,7 @@ namespace jdk.Tests
         {
             answers["DialogForm"] = form =>
             {
-                object dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                object dialog = Ui.Get<object>(form, "owner");
                 Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Ui.Get<Button>(dialog, "openSaveButton").PerformClick();
             };
