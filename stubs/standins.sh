@@ -5,7 +5,7 @@ ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 PORT=8765
 
 need=()
-for p in mono-complete xvfb libgdiplus openssl ca-certificates-mono; do
+for p in mono-complete xvfb libgdiplus openssl ca-certificates-mono fonts-droid-fallback; do
   dpkg -s "$p" >/dev/null 2>&1 || need+=("$p")
 done
 if [ ${#need[@]} -gt 0 ]; then
@@ -30,11 +30,14 @@ fi
 
 python3 "$ROOT/stubs/server/server.py" "$PORT" "$STATE" > "$STATE/server.log" 2>&1 &
 PIDS+=($!)
-for _ in $(seq 100); do grep -q ready "$STATE/server.log" 2>/dev/null && break; sleep 0.1; done
-grep -q ready "$STATE/server.log" || { cat "$STATE/server.log"; exit 1; }
+for _ in $(seq 100); do grep -qx ready "$STATE/server.log" 2>/dev/null && break; sleep 0.1; done
+grep -qx ready "$STATE/server.log" || { cat "$STATE/server.log"; exit 1; }
 
 # Mono trusts the stand-in's CA for this run only, in a user store of its own.
 export XDG_CONFIG_HOME="$STATE/config"
 cert-sync --quiet --user "$STATE/ca.pem" >/dev/null
 export http_proxy="http://localhost:$PORT"
 export PATH="$ROOT/stubs/bin:$PATH"
+# Encoding.Default (the task files) follows the locale: one that holds Chinese.
+[ "$(locale charmap 2>/dev/null)" = UTF-8 ] || export LC_ALL=C.UTF-8
+export FONTCONFIG_FILE="$ROOT/stubs/fonts/fonts.conf"
