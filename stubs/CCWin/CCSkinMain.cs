@@ -4,8 +4,13 @@ using System.Windows.Forms;
 
 namespace CCWin
 {
+    /// <summary>The skinned form: the skin's caption and border take this padding of the client area.</summary>
     public class CCSkinMain : Form
     {
+        public CCSkinMain()
+        {
+            Padding = new Padding(4, 28, 4, 4);
+        }
     }
 }
 

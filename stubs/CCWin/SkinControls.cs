@@ -209,6 +209,7 @@ namespace CCWin.SkinControl
         public int DropDownWidth { get; set; }
         public object[] Items { get; set; }
 
+        /// <summary>The designer's lower-case text; an empty one keeps the day shown.</summary>
         public string text
         {
             get { return Text; }
