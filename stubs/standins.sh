@@ -23,9 +23,10 @@ cleanup() {
 trap cleanup EXIT
 
 if [ -z "${DISPLAY:-}" ]; then
-  Xvfb :57 -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 &
+  Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>"$STATE/display" >/dev/null 2>&1 &
   PIDS+=($!)
-  export DISPLAY=:57
+  for _ in $(seq 100); do [ -s "$STATE/display" ] && break; sleep 0.1; done
+  export DISPLAY=":$(cat "$STATE/display")"
 fi
 
 python3 "$ROOT/stubs/server/server.py" "$PORT" "$STATE" > "$STATE/server.log" 2>&1 &
