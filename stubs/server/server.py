@@ -108,7 +108,7 @@ def comment_page(query, folded_only):
     chosen.sort(key=lambda c: c["creationTime"], reverse=True)
     keys = ("nickname", "userLevelName", "content", "referenceTime", "creationTime")
     comments = [{k: c[k] for k in keys} for c in chosen[(page - 1) * size:page * size]]
-    return {"result": {"maxPage": (len(chosen) + size - 1) // size, "comments": comments}}
+    return {"result": {"comments": comments}}
 
 
 class Handler(BaseHTTPRequestHandler):
