@@ -40,7 +40,7 @@ namespace jdk
             this.skinLabel1.Location = new System.Drawing.Point(12, 12);
             this.skinLabel1.Name = "skinLabel1";
             this.skinLabel1.TabIndex = 0;
-            this.skinLabel1.Text = "一行一个：优惠券链接 空格 SKU或商品链接";
+            this.skinLabel1.Text = "一行一个：优惠券链接 空格 SKU";
             // 
             // tbLines
             // 

@@ -31,6 +31,9 @@ namespace CCWin.SkinControl
         public Image PageHover { get; set; }
         public ePageImagePosition PageImagePosition { get; set; }
         public Image PageNorml { get; set; }
+
+        /// <summary>The pages fill the control below the tab strip, as the designer places them.</summary>
+        public override Rectangle DisplayRectangle => new Rectangle(0, ItemSize.Height, Width, Height - ItemSize.Height);
     }
 
     public class SkinTabPage : TabPage

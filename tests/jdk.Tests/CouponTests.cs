@@ -56,6 +56,7 @@ namespace jdk.Tests
                 Assert.True(Ui.WaitFor(() => Ui.Get<SkinButton>(form, "skinButton2").Enabled));
                 Assert.Equal(new[] { "1-SKU-100012043978.png", "2-SKU-100008348542.png", "3-SKU-100035246702.png.txt" },
                     Saved("生成的二维码\\批量生成\\").Select(f => f.Substring(f.LastIndexOf('\\') + 1)).OrderBy(f => f).ToArray());
+                Assert.True(Ui.WaitFor(() => dialogs.Messages.Contains("批量执行完毕")));
             });
         }
 
